@@ -313,7 +313,7 @@ namespace Stimulsoft.Report.Export
 								gray = 0;
 						}
 
-						pBitmap[indx + y] = ((gray << 16) + (gray << 8) + gray);
+						pBitmap[indx + y] = 0xFF000000 | ((gray << 16) + (gray << 8) + gray);
 					}
 				}
 				((Bitmap)image).UnlockBits(bitmapData);

@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Drawing.Imaging;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Components;
 
 

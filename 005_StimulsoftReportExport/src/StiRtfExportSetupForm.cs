@@ -8,7 +8,6 @@ using System.Globalization;
 using System.Security;
 using Stimulsoft.Controls;
 using Stimulsoft.Report;
-using Stimulsoft.Report.Dialogs;
 using Stimulsoft.Report.Export;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Components;

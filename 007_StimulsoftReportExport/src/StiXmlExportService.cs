@@ -9,8 +9,6 @@ using Stimulsoft.Report;
 using Stimulsoft.Base;
 using Stimulsoft.Base.Localization;
 using Stimulsoft.Report.Export;
-using Stimulsoft.Report.Dialogs;
-using Stimulsoft.Base.Export;
 
 #endregion
 
