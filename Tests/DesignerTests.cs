@@ -66,7 +66,7 @@ namespace Tests
 			File.WriteAllText(file, "<Report><Page Width='wide'/></Report>");
 			Ui.Drive(() => Ui.RunMain(typeof(global::StiDesigner.StiStart), file), form =>
 			{
-				Assert.Equal(1, ((ToolStripComboBox)form.Controls.OfType<MenuStrip>().Single().Items[2]).Items.Count);
+				Assert.Single(((ToolStripComboBox)form.Controls.OfType<MenuStrip>().Single().Items[2]).Items);
 				Assert.True(PixelOfPage(form, 60, 85).GetBrightness() > 0.5);
 				form.Close();
 			});

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using Stimulsoft.Base.Drawing;
 using Stimulsoft.Controls;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
@@ -40,12 +41,16 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData(StiTxtBorderType.Simple, "+---------+---------+", "|A        |B        |", "+---------+---------+", "+-------------------+")]
-		[InlineData(StiTxtBorderType.UnicodeSingle, "┌─────────┬─────────┐", "│A        │B        │", "├─────────┴─────────┤", "└───────────────────┘")]
-		[InlineData(StiTxtBorderType.UnicodeDouble, "╔═════════╦═════════╗", "║A        ║B        ║", "╠═════════╩═════════╣", "╚═══════════════════╝")]
+		[InlineData(StiTxtBorderType.Simple, "+---------+---------+", "|A        |B        |", "+---------+---------+", "+---------+---------+")]
+		[InlineData(StiTxtBorderType.UnicodeSingle, "┌─────────┬─────────┐", "│A        │B        │", "├─────────┼─────────┤", "└─────────┴─────────┘")]
+		[InlineData(StiTxtBorderType.UnicodeDouble, "╔═════════╦═════════╗", "║A        ║B        ║", "╠═════════╬═════════╣", "╚═════════╩═════════╝")]
 		public void BordersThatMeetJoin(StiTxtBorderType borderType, string top, string text, string middle, string bottom)
 		{
-			string[] lines = Export(Ui.Report(), borderType, true, false, false, true);
+			StiReport report = Ui.Report();
+			report.RenderedPages[0].Components[2].Width = 100;
+			report.RenderedPages[0].Components.Add(new StiText { Left = 100, Top = 50, Width = 100, Height = 50, Border = StiBorderSides.All, Text = "D" });
+
+			string[] lines = Export(report, borderType, true, false, false, true);
 
 			Assert.Equal(new[] { top, text, middle, bottom }, new[] { lines[0], lines[1], lines[3], lines[6] });
 		}
