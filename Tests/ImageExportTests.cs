@@ -82,11 +82,12 @@ namespace Tests
 		[InlineData(typeof(StiPngExportService))]
 		[InlineData(typeof(StiTiffExportService))]
 		[InlineData(typeof(StiEmfExportService))]
-		public void ExportImageWritesEachPageInItsFormat(System.Type serviceType)
+		[InlineData(typeof(StiEmfExportService), StiImageFormat.Monochrome)]
+		public void ExportImageWritesEachPageInItsFormat(System.Type serviceType, StiImageFormat imageFormat = StiImageFormat.Color)
 		{
 			StiImageExportService service = (StiImageExportService)System.Activator.CreateInstance(serviceType);
 			string dir = Ui.TempDir();
-			service.ExportImage(Ui.Report(), Path.Combine(dir, "report001.x"), StiImageFormat.Color);
+			service.ExportImage(Ui.Report(), Path.Combine(dir, "report001.x"), imageFormat);
 
 			string second = Path.Combine(dir, "report002." + service.GetImageFormat().ToString().ToLower());
 			Assert.True(File.Exists(second));

@@ -55,7 +55,7 @@ namespace Tests
 			StiReport report = Ui.Report();
 			report.RenderedPages[0].Components.Reverse();
 
-			Assert.Contains(@"\pard\phmrg\pvmrg\posx1440\posy0\absw1440\absh-720\brdrt\brdrs\brdrw10\brdrl\brdrs\brdrw10\brdrb\brdrs\brdrw10\brdrr\brdrs\brdrw10 B\par", Export(report, StiRtfExportMode.Frame));
+			Assert.Contains(@"\pard\phmrg\pvmrg\posx0\posy720\absw2880\absh-720\brdrt\brdrs\brdrw10\brdrl\brdrs\brdrw10\brdrb\brdrs\brdrw10\brdrr\brdrs\brdrw10 C\par\pard\page\par\pard\phmrg\pvmrg\posx0\posy0\absw4320\absh-720 Page two\par}", Export(report, StiRtfExportMode.Frame));
 			Assert.Contains(@"\pard A\par\pard B\par\pard C\par\page\pard Page two\par", Export(report, StiRtfExportMode.WinWord));
 			Assert.Contains(@"\pard A\tab B\par\pard C\par\page", Export(report, StiRtfExportMode.TabbedText));
 		}

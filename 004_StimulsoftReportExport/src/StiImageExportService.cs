@@ -282,7 +282,7 @@ namespace Stimulsoft.Report.Export
 			page.Report.Info.Zoom = zoom;
 			
 			
-			if (imageFormat != StiImageFormat.Color)
+			if (imageFormat != StiImageFormat.Color && !emf)
 			{
                 // Locked as 32 bits per pixel, so each pixel is one UInt32 and Stride / 4 is the
                 // row length in pixels.

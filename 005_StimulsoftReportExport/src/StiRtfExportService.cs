@@ -115,7 +115,7 @@ namespace Stimulsoft.Report.Export
 						Twips(page, page.Width), Twips(page, page.Height), Twips(page, page.Margins.Left),
 						Twips(page, page.Margins.Right), Twips(page, page.Margins.Top), Twips(page, page.Margins.Bottom));
 				}
-				else rtf.Append(@"\page");
+				else rtf.Append(mode == StiRtfExportMode.Frame ? @"\pard\page\par" : @"\page");
 
 				var lines = page.Components.OrderBy(t => t.Top).ThenBy(t => t.Left).GroupBy(t => t.Top);
 				foreach (var line in lines)
