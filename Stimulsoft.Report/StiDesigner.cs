@@ -50,7 +50,7 @@ namespace Stimulsoft.Report.Design
 			cbPage.SelectedIndexChanged += (s, e) =>
 			{
 				report.CurrentPrintPage = cbPage.SelectedIndex;
-				pagePanel.Invalidate();
+				ShowPage();
 			};
 			menu.Items.AddRange(new ToolStripItem[] { file, export, cbPage });
 
@@ -79,6 +79,19 @@ namespace Stimulsoft.Report.Design
 				cbPage.Items.Add("Page " + (cbPage.Items.Count + 1));
 			}
 			if (cbPage.Items.Count > 0) cbPage.SelectedIndex = Math.Max(0, Math.Min(report.CurrentPrintPage, cbPage.Items.Count - 1));
+			ShowPage();
+		}
+
+		/// <summary>
+		/// Sizes the scroll area to the current page, and redraws.
+		/// </summary>
+		private void ShowPage()
+		{
+			if (report.CurrentPrintPage < report.Pages.Count)
+			{
+				StiPage page = report.Pages[report.CurrentPrintPage];
+				pagePanel.AutoScrollMinSize = new Size((int)(page.Unit.ConvertToHInches(page.Width) * report.Info.Zoom) + 20, (int)(page.Unit.ConvertToHInches(page.Height) * report.Info.Zoom) + 20);
+			}
 			pagePanel.Invalidate();
 		}
 
@@ -86,7 +99,6 @@ namespace Stimulsoft.Report.Design
 		{
 			if (report.CurrentPrintPage >= report.Pages.Count) return;
 			StiPage page = report.Pages[report.CurrentPrintPage];
-			pagePanel.AutoScrollMinSize = new Size((int)(page.Unit.ConvertToHInches(page.Width) * report.Info.Zoom) + 20, (int)(page.Unit.ConvertToHInches(page.Height) * report.Info.Zoom) + 20);
 			e.Graphics.TranslateTransform(pagePanel.AutoScrollPosition.X + 10, pagePanel.AutoScrollPosition.Y + 10);
 			page.Paint(e.Graphics);
 		}
