@@ -87,9 +87,14 @@ namespace Stimulsoft.Report.Export
 
 						// The stream is handed over open; with several pages, ExportImage writes
 						// the later pages to separate numbered files.
-						this.ExportImage(report, stream, zoom, form.cbCutEdges.Checked, imageFormat, form.PagesRangeControl.GetPagesRange());
-
-						stream.Close();
+						try
+						{
+							this.ExportImage(report, stream, zoom, form.cbCutEdges.Checked, imageFormat, form.PagesRangeControl.GetPagesRange());
+						}
+						finally
+						{
+							stream.Close();
+						}
 						// Opens the first file with the shell's default handler for its extension.
 						if (form.cbOpenAfterExport.Checked) Process.Start(fileName);
 					}
@@ -114,10 +119,11 @@ namespace Stimulsoft.Report.Export
 		public void ExportImage(StiReport report, string fileName, StiImageFormat imageFormat)
 		{
 			// Convenience overload with zoom factor 1 and edges kept.
-			FileStream stream = new FileStream(fileName, FileMode.Create);
-			ExportImage(report, stream, imageFormat);
-			stream.Flush();
-			stream.Close();
+			using (FileStream stream = new FileStream(fileName, FileMode.Create))
+			{
+				ExportImage(report, stream, imageFormat);
+				stream.Flush();
+			}
 		}
 
 		/// <summary>
@@ -174,45 +180,54 @@ namespace Stimulsoft.Report.Export
 			// Counts files opened so far; the first page goes into the caller's stream, which the
 			// caller closes.
 			int pageCount = 1;
-			foreach (StiPage page in pages)
+			try
 			{
-				ImageFormat imFormat = GetImageFormat();
-				// EMF pages are recorded straight into the stream as a metafile, so they are not
-				// saved again.
-				Image image = this.Draw(report, page, imageZoom, cutEdges, imageFormat, stream, imFormat == ImageFormat.Emf);
-				try
+				foreach (StiPage page in pages)
 				{
-					if (imFormat != ImageFormat.Emf)image.Save(stream, imFormat);
-					// After each page the next numbered file is opened. A file opened here is
-					// closed before the next one opens, and the last one is closed after its page
-					// is written.
-					if (stream is FileStream && pages.Count > 1 && pageCount <= pages.Count)
+					ImageFormat imFormat = GetImageFormat();
+					// EMF pages are recorded straight into the stream as a metafile, so they are not
+					// saved again.
+					Image image = this.Draw(report, page, imageZoom, cutEdges, imageFormat, stream, imFormat == ImageFormat.Emf);
+					try
 					{
-						if (pageCount < pages.Count)
+						if (imFormat != ImageFormat.Emf)image.Save(stream, imFormat);
+						// After each page the next numbered file is opened. A file opened here is
+						// closed before the next one opens, and the last one is closed after its page
+						// is written.
+						if (stream is FileStream && pages.Count > 1 && pageCount <= pages.Count)
 						{
-							if (pageCount > 1)
+							if (pageCount < pages.Count)
+							{
+								if (pageCount > 1)
+								{
+									stream.Flush();
+									stream.Close();
+								}
+								// The suffix is zero-padded to three digits, and the extension is the
+								// lower-cased format name, e.g. page 2 of PNG goes to "report002.png".
+								string ps = string.Format("{0:D3}", ++pageCount);
+								stream = new FileStream(sFile + ps + "." + this.GetImageFormat().ToString().ToLower(), FileMode.Create);
+							}
+							else
 							{
 								stream.Flush();
 								stream.Close();
+								break;
 							}
-							// The suffix is zero-padded to three digits, and the extension is the
-							// lower-cased format name, e.g. page 2 of PNG goes to "report002.png".
-							string ps = string.Format("{0:D3}", ++pageCount);
-							stream = new FileStream(sFile + ps + "." + this.GetImageFormat().ToString().ToLower(), FileMode.Create);
-						}
-						else
-						{
-							stream.Flush();
-							stream.Close();
-							break;
 						}
 					}
+					finally
+					{
+						// Disposed after each page whether or not saving succeeded.
+						if (image != null)image.Dispose();
+					}
 				}
-				finally
-				{
-					// Disposed after each page whether or not saving succeeded.
-					if (image != null)image.Dispose();
-				}
+			}
+			catch
+			{
+				// A numbered file opened here is closed before the error goes on.
+				if (pageCount > 1) stream.Close();
+				throw;
 			}
 		}
 
