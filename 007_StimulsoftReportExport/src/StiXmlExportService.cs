@@ -78,10 +78,11 @@ namespace Stimulsoft.Report.Export
                     {
                         // FileMode.Create overwrites an existing file. The stream is closed before
                         // the file is opened, so the viewer sees the finished document.
-                        var stream = new FileStream(fileName, FileMode.Create);
-                        Export(report, stream);
-                        stream.Flush();
-                        stream.Close();
+                        using (var stream = new FileStream(fileName, FileMode.Create))
+                        {
+                            Export(report, stream);
+                            stream.Flush();
+                        }
 
                         if (form.cbOpenAfterExport.Checked) Process.Start(fileName);
                     }
