@@ -111,8 +111,12 @@ namespace Stimulsoft.Install
 						}
 
 					}
-					catch
+					catch (IndexOutOfRangeException)
 					{
+					}
+					catch (Exception e)
+					{
+						MessageBox.Show(e.Message);
 					}
 				}
 
@@ -255,8 +259,10 @@ namespace Stimulsoft.Install
 		{
 			try 
 			{
-				Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key);
-				return rk != null;
+				using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key))
+				{
+					return rk != null;
+				}
 			} 
 			catch 
 			{

@@ -2,17 +2,19 @@
 // place: IIS and its ADSI provider can't be had here. It keeps an IIS metabase in one XML file,
 // named by the setting IIS_METABASE (an environment variable), else metabase.xml beside the
 // program. The default web site's root, IIS://localhost/W3SVC/1/Root, is there from the start.
-// It has only the members that the installer calls.
+// It has only the members that the installer calls. An entry is a Component so that it can be
+// disposed; it holds no handle, since each call reads or writes the file whole.
 namespace System.DirectoryServices
 {
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.ComponentModel;
 	using System.IO;
 	using System.Linq;
 	using System.Runtime.InteropServices;
 	using System.Xml.Linq;
 
-	public class DirectoryEntry
+	public class DirectoryEntry : Component
 	{
 		private const string RootPath = "IIS://localhost/W3SVC/1/Root";
 

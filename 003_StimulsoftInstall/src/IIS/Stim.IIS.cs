@@ -90,15 +90,19 @@ namespace Stimulsoft.Install.IIS
 		public static VirtualDirectory[] GetInstances() 
 		{
 			ArrayList directoryList = new ArrayList();
-			DirectoryEntry masterDirectory = GetIIsRoot();
-
-			// Only direct children of the root of site 1 are scanned; nested virtual directories
-			// are not found.
-			foreach (DirectoryEntry entry in masterDirectory.Children) 
+			using (DirectoryEntry masterDirectory = GetIIsRoot())
 			{
-				if (entry.SchemaClassName == m_SchemaClassName) 
+				// Only direct children of the root of site 1 are scanned; nested virtual directories
+				// are not found.
+				foreach (DirectoryEntry entry in masterDirectory.Children) 
 				{
-					directoryList.Add(GetInstance(entry.Name));
+					using (entry)
+					{
+						if (entry.SchemaClassName == m_SchemaClassName) 
+						{
+							directoryList.Add(GetInstance(entry.Name));
+						}
+					}
 				}
 			}
 
@@ -112,13 +116,17 @@ namespace Stimulsoft.Install.IIS
 		/// <returns>Allegation that a virtual catalog having a name of the specified exists.</returns>
 		public static bool IsInstanceExist(string name) 
 		{
-			DirectoryEntry masterDirectory = GetIIsRoot();
-
-			foreach (DirectoryEntry entry in masterDirectory.Children) 
+			using (DirectoryEntry masterDirectory = GetIIsRoot())
 			{
-				if (entry.SchemaClassName == m_SchemaClassName && entry.Name == name) 
+				foreach (DirectoryEntry entry in masterDirectory.Children) 
 				{
-					return true;
+					using (entry)
+					{
+						if (entry.SchemaClassName == m_SchemaClassName && entry.Name == name) 
+						{
+							return true;
+						}
+					}
 				}
 			}
 
@@ -155,31 +163,32 @@ namespace Stimulsoft.Install.IIS
 		/// <returns>Returns a virtual directory.</returns>
 		public static VirtualDirectory CreateInstance(string name, string path) 
 		{
-			DirectoryEntry masterDirectory = GetIIsRoot();
+			using (DirectoryEntry masterDirectory = GetIIsRoot())
 			// The entry is committed empty first, since its properties cannot be filled until it
 			// exists in the metabase.
-			DirectoryEntry entry = masterDirectory.Children.Add(name, m_SchemaClassName);
-
-			entry.CommitChanges();
+			using (DirectoryEntry entry = masterDirectory.Children.Add(name, m_SchemaClassName))
+			{
+				entry.CommitChanges();
 			
-			entry.Properties["AccessExecute"][0] = true;
-			entry.Properties["DefaultDoc"][0] = "default.aspx";
-			entry.Properties["EnableDefaultDoc"][0] = true;
+				entry.Properties["AccessExecute"][0] = true;
+				entry.Properties["DefaultDoc"][0] = "default.aspx";
+				entry.Properties["EnableDefaultDoc"][0] = true;
 			
-			// Relative paths are resolved against the current working directory of this process,
-			// not the installer's folder.
-			entry.Properties["Path"][0] = System.IO.Path.GetFullPath(path);
+				// Relative paths are resolved against the current working directory of this process,
+				// not the installer's folder.
+				entry.Properties["Path"][0] = System.IO.Path.GetFullPath(path);
 			
-			entry.CommitChanges();
+				entry.CommitChanges();
 		
-			// AppCreate2 turns the directory into an application; it runs after the path commit so
-			// the application points at the committed folder.
-			entry.Invoke("AppCreate2", new object[] {2});
-			entry.Properties["AppFriendlyName"][0] = name;
+				// AppCreate2 turns the directory into an application; it runs after the path commit so
+				// the application points at the committed folder.
+				entry.Invoke("AppCreate2", new object[] {2});
+				entry.Properties["AppFriendlyName"][0] = name;
 			
-			// A third commit stores the friendly name set after the application was created.
-			entry.CommitChanges();
-			
+				// A third commit stores the friendly name set after the application was created.
+				entry.CommitChanges();
+			}
+
 			VirtualDirectory vd = GetInstance(name);
 			return vd;
 		}
