@@ -170,8 +170,7 @@ namespace Stimulsoft.Report.Export
 			string sFile = "";
 			if (stream is FileStream && pages.Count > 1)
 			{
-				FileStream fl = stream as FileStream;
-				sFile = fl.Name;
+				sFile = ((FileStream)stream).Name;
 				int indx = sFile.LastIndexOf('.');
 				if (indx >= 0 && indx > sFile.LastIndexOf(Path.DirectorySeparatorChar)) sFile = sFile.Substring(0, indx);
 				sFile = sFile.Substring(0, sFile.Length - 3);
@@ -269,7 +268,7 @@ namespace Stimulsoft.Report.Export
 				height = (int)(unit.ConvertToHInches(page.DisplayRectangle.Height - top + top * 0.2 - bottom + bottom * 0.2) * imageZoom);
 			}
 
-			var image = (Image)null;
+			Image image = null;
 			// A 1x1 bitmap only supplies a reference device context for the metafile, which
 			// records into the stream; width and height are not used here.
 			if (emf)
@@ -304,20 +303,19 @@ namespace Stimulsoft.Report.Export
                 BitmapData bitmapData = ((Bitmap)image).LockBits(new Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 				UInt32* pBitmap = (UInt32*)bitmapData.Scan0;
 
-				// x walks rows and y walks columns. Each pixel becomes the mean of its three
-				// colour bytes, whose order does not affect the mean. For Monochrome a mean of 128
-				// or more is white, anything lower is black: bytes 200, 100, 60 give 120, which is
-				// black.
-				for (int x = 0; x < image.Height; x++)
+				// Each pixel becomes the mean of its three colour bytes. For Monochrome a mean of
+				// 128 or more is white, anything lower is black: bytes 200, 100, 60 give 120, which
+				// is black.
+				for (int row = 0; row < image.Height; row++)
 				{
-					for (int y = 0; y < image.Width; y++)
+					for (int column = 0; column < image.Width; column++)
 					{
-						int indx = bitmapData.Stride * x / 4;
-						UInt32 pixel = pBitmap[indx + y];
+						int indx = bitmapData.Stride * row / 4;
+						UInt32 pixel = pBitmap[indx + column];
 
-						UInt32 blue = (pixel >> 16) & 0xFF;
+						UInt32 red = (pixel >> 16) & 0xFF;
 						UInt32 green = (pixel >> 8) & 0xFF;
-						UInt32 red = pixel & 0xFF;
+						UInt32 blue = pixel & 0xFF;
 						UInt32 gray = (blue + green + red) / 3;
 
 						if (imageFormat == StiImageFormat.Monochrome)
@@ -328,7 +326,7 @@ namespace Stimulsoft.Report.Export
 								gray = 0;
 						}
 
-						pBitmap[indx + y] = 0xFF000000 | ((gray << 16) + (gray << 8) + gray);
+						pBitmap[indx + column] = 0xFF000000 | ((gray << 16) + (gray << 8) + gray);
 					}
 				}
 				((Bitmap)image).UnlockBits(bitmapData);

@@ -18,7 +18,7 @@ namespace Stimulsoft.Report.Export
 	public enum StiImageFormat
 	{
 		/// <summary>
-		/// Color frmat.
+		/// Color format.
 		/// </summary>
 		Color,
 		/// <summary>
