@@ -171,8 +171,7 @@ namespace Stimulsoft.Install
 											if (FindType(exType, typeof(System.ComponentModel.Component)) ||
 												FindType(exType, typeof(System.Web.UI.Control))) 
 											{
-												object[] obj = exType.GetCustomAttributes(typeof(System.ComponentModel.ToolboxItemAttribute), true);
-												System.ComponentModel.ToolboxItemAttribute [] attributes = obj as System.ComponentModel.ToolboxItemAttribute[];
+												System.ComponentModel.ToolboxItemAttribute [] attributes = exType.GetCustomAttributes(typeof(System.ComponentModel.ToolboxItemAttribute), true) as System.ComponentModel.ToolboxItemAttribute[];
 												// Types with no ToolboxItem attribute, the default
 												// one, or the Web Forms toolbox item are added;
 												// other attributes such as ToolboxItem(false)
@@ -299,7 +298,7 @@ namespace Stimulsoft.Install
 			// Opening a tool window first makes sure the window collection is populated before the
 			// toolbox is looked up.
 			dte.ExecuteCommand("View.PropertiesWindow", "");
-			EnvDTE.Window w = dte.Windows.Item("{B1E99781-AB81-11D0-B683-00AA00A3EE26}");
+			EnvDTE.Window w = dte.Windows.Item(EnvDTE.Constants.vsWindowKindToolbox);
 			return w.Object as EnvDTE.ToolBox;
 		}
 

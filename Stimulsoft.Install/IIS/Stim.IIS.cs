@@ -79,7 +79,7 @@ namespace Stimulsoft.Install.IIS
 		private const string m_SchemaClassName = "IIsWebVirtualDir";
 
 		
-		// Inlcuding constructors.
+		// Constructors.
 		private VirtualDirectory(string path) : base(path) {}
 
 		
@@ -113,7 +113,7 @@ namespace Stimulsoft.Install.IIS
 		/// Checks the existence of a virtual directory with the specified name in the default Web site.
 		/// </summary>
 		/// <param name="name">Virtual directory name.</param>
-		/// <returns>Allegation that a virtual catalog having a name of the specified exists.</returns>
+		/// <returns>True if a virtual directory with the specified name exists.</returns>
 		public static bool IsInstanceExist(string name) 
 		{
 			using (DirectoryEntry masterDirectory = GetIIsRoot())
@@ -189,8 +189,7 @@ namespace Stimulsoft.Install.IIS
 				entry.CommitChanges();
 			}
 
-			VirtualDirectory vd = GetInstance(name);
-			return vd;
+			return GetInstance(name);
 		}
 
 		/// <summary>
@@ -199,8 +198,7 @@ namespace Stimulsoft.Install.IIS
 		/// <param name="name">The name.</param>
 		public static void DeleteInstance(string name) 
 		{
-			VirtualDirectory vd = GetInstance(name);
-			vd.Delete();
+			GetInstance(name).Delete();
 		}
 
 
@@ -279,7 +277,7 @@ namespace Stimulsoft.Install.IIS
 
 		
 		/// <summary>
-		/// Gets or sets a value that specifies how clients can produce credentials when they reqeust access.
+		/// Gets or sets a value that specifies how clients can produce credentials when they request access.
 		/// </summary>
 		/// <value>A logical flag value that specifies the types of authentication available from the WWW server.</value>
 		public bool AuthBasic 
@@ -297,7 +295,7 @@ namespace Stimulsoft.Install.IIS
 		/// <summary>
 		/// Gets or sets a value that specifies whether HTTP clients are authenticated by Windows secure server (NTLM).
 		/// </summary>
-		/// <value>A logical flag value that specifies whether HTTP clients are authenticated by Window NTLM security.</value>
+		/// <value>A logical flag value that specifies whether HTTP clients are authenticated by Windows NTLM security.</value>
 		public bool AuthNTLM 
 		{
 			get 
